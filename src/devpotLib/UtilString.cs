@@ -1,0 +1,12 @@
+using System.Globalization;
+
+namespace devpotLib
+{
+    public class UtilString
+    {
+        public static string CommaFormat(string number)
+        {
+            return long.Parse(number).ToString("#,##0", CultureInfo.InvariantCulture);
+        }
+    }
+}
