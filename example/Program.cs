@@ -7,59 +7,57 @@ using devpotLib;
 var root = new GameObject("UI Root");
 var shop = root.transform.FindChild("ModalShop").gameObject.AddComponent(typeof(FrameModalShop)) as FrameModalShop;
 var rootBase = root.AddComponent(typeof(RootBase)) as RootBase;
-var tutorial = new GameObject("Tutorial").AddComponent(typeof(TutorialBase));
+var tutorial = new GameObject("Tutorial").transform;
+tutorial.gameObject.AddComponent(typeof(TutorialBase));
+var ads = MgrAdmob.instance;
 
-string Label(Component on, string path) { return on.transform.FindChild(path).GetComponent<UILabel>().text; }
-bool On(Component on, string path) { return on.transform.FindChild(path).gameObject.activeSelf; }
-GameObject Button(string path) { return shop.transform.FindChild(path).gameObject; }
+Transform At(string path) { return shop.transform.FindChild("contents/" + path); }
+string Label(Transform node) { return node.GetComponent<UILabel>().text; }
+bool On(Transform node) { return node.gameObject.activeSelf; }
 void Show(string step)
 {
-    Console.WriteLine("== " + step);
-    Console.WriteLine($"   shop {shop.gameObject.activeSelf}, scale {shop.transform.localScale.x:F2}, gold tab {On(shop, "contents/panel_gold")}, item tab {On(shop, "contents/panel_item")}, coins {Label(shop, "contents/panel_userCoin/label_coin")}, owned {Label(shop, "contents/panel_item/item_0/label_own")} / {Label(shop, "contents/panel_item/item_1/label_own")}");
-    Console.WriteLine($"   alert {On(root.transform, "alert")} \"{Label(root.transform, "alert/label_message")}\", loading {On(root.transform, "loading")}");
+    Console.WriteLine($"== {step}: shop {On(shop.transform)}, gold tab {On(At("panel_gold"))}, item tab {On(At("panel_item"))}, coins {Label(At("panel_userCoin/label_coin"))}, owned {Label(At("panel_item/item_0/label_own"))}/{Label(At("panel_item/item_1/label_own"))}, alert {On(root.transform.FindChild("alert"))} \"{Label(root.transform.FindChild("alert/label_message"))}\", loading {On(root.transform.FindChild("loading"))}");
 }
 void ShowAds(string step)
 {
-    Console.WriteLine($"== {step}: top {MgrAdmob.instance.isBannerTopActive()}, right {MgrAdmob.instance.isBannerRightActive()}, shown on screen {BannerView.all.FindAll(b => b.shown).Count} of {BannerView.all.Count}, interstitial {MgrAdmob.instance.isInterstitialActive()}");
+    Console.WriteLine($"== {step}: top {ads.isBannerTopActive()}, right {ads.isBannerRightActive()}, banners on screen {BannerView.all.FindAll(b => b.shown).Count} of {BannerView.all.Count}, interstitial {ads.isInterstitialActive()}");
 }
 
-MgrAdmob.instance.Initialize();
+ads.Initialize();
 ShowAds("ads initialized");
 rootBase.AttachFrame(FRAME_NAME.ModalShop);
-Show("shop opened");
+Show("shop opened, scale " + shop.transform.localScale.x);
 for (int i = 0; i < 6; i++)
-    Console.WriteLine($"   gold {i}: {shop.transform.FindChild("contents/panel_gold/item_" + i + "/sprite_product").GetComponent<UISprite>().spriteName} {Label(shop, "contents/panel_gold/item_" + i + "/label_price")}");
+    Console.WriteLine($"   {At("panel_gold/item_" + i + "/sprite_product").GetComponent<UISprite>().spriteName} {Label(At("panel_gold/item_" + i + "/label_price"))}");
 for (int i = 0; i < 2; i++)
-    Console.WriteLine($"   item {i}: {shop.transform.FindChild("contents/panel_item/item_" + i + "/sprite_product").GetComponent<UISprite>().spriteName} x{Label(shop, "contents/panel_item/item_" + i + "/label_amount")} for {Label(shop, "contents/panel_item/item_" + i + "/label_price")}, {Label(shop, "contents/panel_item/item_" + i + "/label_own_title")}");
-Console.WriteLine($"   tips: {Label(shop, "contents/panel_item/label_description_0")} / {Label(shop, "contents/panel_item/label_description_1")}");
-shop.onClickTap(Button("contents/button_item"));
-Show("item tab tapped");
-shop.onClickTap(Button("contents/button_gold"));
-Show("gold tab tapped");
-shop.onClickTap(Button("contents/button_item"));
-shop.onClickItemProduct(Button("contents/panel_item/item_0"));
-Show("item 0 tapped, no gold");
+    Console.WriteLine($"   {At("panel_item/item_" + i + "/sprite_product").GetComponent<UISprite>().spriteName} x{Label(At("panel_item/item_" + i + "/label_amount"))} for {Label(At("panel_item/item_" + i + "/label_price"))}, {Label(At("panel_item/item_" + i + "/label_own_title"))}");
+Console.WriteLine($"   {Label(At("panel_item/label_description_0"))} {Label(At("panel_item/label_description_1"))}");
+shop.onClickTap(At("button_gold").gameObject);
+Show("gold tab");
+shop.onClickTap(At("button_item").gameObject);
+Show("item tab");
+shop.onClickItemProduct(At("panel_item/item_0").gameObject);
+Show("item 0 tapped with no gold");
 rootBase.onClickAlertOk();
-Show("alert OK tapped");
-shop.onClickGoldProduct(Button("contents/panel_gold/item_0"));
+Show("alert OK");
+shop.onClickGoldProduct(At("panel_gold/item_0").gameObject);
 Show("gold 0 tapped, the store answered unpaid");
-shop.setMethod(() => Console.WriteLine("   (close callback ran)"));
+shop.setMethod(() => Console.WriteLine("   close callback ran"));
 shop.onClickClose();
 Show("shop closed");
 
-MgrAdmob.instance.showBannerTop();
-MgrAdmob.instance.showBannerRight();
+ads.showBannerTop();
+ads.showBannerRight();
 ShowAds("banners shown");
-MgrAdmob.instance.hideBannerTop();
-MgrAdmob.instance.hideBannerRight();
+ads.hideBannerTop();
+ads.hideBannerRight();
 ShowAds("banners hidden");
-MgrAdmob.instance.showInterstitial(0, true);
+ads.showInterstitial(0, true);
 Host.Step();
-ShowAds("interstitial asked for (no app review saved)");
+ShowAds("interstitial asked for, no app review saved");
 
-Input.mouseButtons[0] = false;
 Host.Step();
-Console.WriteLine($"== tutorial, mouse up: shadow {On(tutorial, "sprite_shadow")}, ItemUsefocus {On(tutorial, "ItemUsefocus")}, description {On(tutorial, "label_descript")}, focus {On(tutorial, "focus")}");
+Console.WriteLine($"== tutorial, mouse up: shadow {On(tutorial.FindChild("sprite_shadow"))}, ItemUsefocus {On(tutorial.FindChild("ItemUsefocus"))}, description {On(tutorial.FindChild("label_descript"))}, focus {On(tutorial.FindChild("focus"))}");
 Input.mouseButtons[0] = true;
 Host.Step();
-Console.WriteLine($"== tutorial, mouse held: shadow {On(tutorial, "sprite_shadow")}");
+Console.WriteLine($"== tutorial, mouse held: shadow {On(tutorial.FindChild("sprite_shadow"))}");

@@ -20,7 +20,6 @@ public class MgrSound : MonoBehaviour
     void Awake()
     {
         m_AudioSource = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
-        DontDestroyOnLoad(this);
     }
 
     public void PlayFX(string name)
