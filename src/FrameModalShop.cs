@@ -81,8 +81,8 @@ public class FrameModalShop : FrameBase {
         var splited = obj.name.Split( "_".ToCharArray() );
         var index = int.Parse( splited[splited.Length - 1] );
         var currentGold = UserData.instance.getCoin();
-        var selectedTheiumPrice = SHOP_PRODUCT.PRODUCT_PRICE_ITEM[index];
-        if ( currentGold < selectedTheiumPrice )
+        var selectedItemPrice = SHOP_PRODUCT.PRODUCT_PRICE_ITEM[index];
+        if ( currentGold < selectedItemPrice )
         {
             var func = new Action(() =>
                 {
@@ -94,7 +94,7 @@ public class FrameModalShop : FrameBase {
         }
         
         UserData.instance.setItemCount( index, UserData.instance.getItemCount( index ) + SHOP_PRODUCT.PRODUCT_AMOUNT_ITEM[index] );
-        UserData.instance.setCoin( currentGold - selectedTheiumPrice);
+        UserData.instance.setCoin( currentGold - selectedItemPrice);
         updateGoldText();
         updateItemOwnText();
         m_Root.Notify( NOTIFICATION_TYPE.UPDATE_USER_INFO );

@@ -7,7 +7,7 @@ public class MgrAdmob : MonoBehaviour
 {
     bool bannerTopActive;
     BannerView bannerTopView;
-    bool isCloseinterstitial;
+    bool isCloseInterstitial;
     InterstitialAd interstitialView;
     bool bannerLeftActive;
     BannerView bannerLeftView;
@@ -216,7 +216,7 @@ public class MgrAdmob : MonoBehaviour
         
         AD_UNIT_ID = ADMOB.ANDROID_FRONT;
 
-        if (interstitialView != null && isCloseinterstitial)
+        if (interstitialView != null && isCloseInterstitial)
         {
             interstitialView.Destroy();
         }
@@ -228,7 +228,7 @@ public class MgrAdmob : MonoBehaviour
 
     void handleAdClosed(object sender, System.EventArgs e)
     {
-        isCloseinterstitial = true;
+        isCloseInterstitial = true;
         requestInterstitial();
     }
     #endregion

@@ -3,7 +3,7 @@ using UnityEngine;
 public class TutorialBase : MonoBehaviour
 {
     protected GameObject    gameobject_shadow;
-    protected Transform     transfom_focus;
+    protected Transform     transform_focus;
     protected GameObject    button_item_0;
     protected GameObject    button_item_1;
     protected UILabel       label_descript;
@@ -27,7 +27,7 @@ public class TutorialBase : MonoBehaviour
 
     protected virtual void onAwake ()
     {
-        transfom_focus      = transform.FindChild( "focus" );
+        transform_focus     = transform.FindChild( "focus" );
         gameobject_shadow   = transform.FindChild( "sprite_shadow" ).gameObject;
         button_item_0       = transform.FindChild( "TopRight/button_item_0" ).gameObject;
         button_item_1       = transform.FindChild( "TopRight/button_item_1" ).gameObject;
@@ -46,6 +46,6 @@ public class TutorialBase : MonoBehaviour
         label_descript.gameObject.SetActive( false );
         button_item_0.GetComponent<BoxCollider2D>().enabled = true;
         button_item_1.GetComponent<BoxCollider2D>().enabled = true;
-        transfom_focus.gameObject.SetActive( false );
+        transform_focus.gameObject.SetActive( false );
     }
 }
