@@ -24,13 +24,13 @@ public class FrameModalShop : FrameBase {
             _panel.FindChild( "sprite_product" ).GetComponent<UISprite>().spriteName = "ui_shop_img_coin" + i;
             _panel.FindChild( "label_price" ).GetComponent<UILabel>().text = SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i];
 
-            if(SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == null || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == "0.99 $" || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == string.Empty || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == string.Empty || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == "Error" || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == "-200")
+            if(SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == null || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == "0.99 $" || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == string.Empty || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == "Error" || SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i] == "-200")
             {
-                _panel.FindChild( "label_price" ).GetComponent<UILabel>().text = SHOP_PRODUCT.PRODUCT_LOCAL_PRICE_GOLD[i].ToString();  
+                _panel.FindChild( "label_price" ).GetComponent<UILabel>().text = SHOP_PRODUCT.PRODUCT_LOCAL_PRICE_GOLD[i];  
             }
             else
             {
-                _panel.FindChild( "label_price" ).GetComponent<UILabel>().text = SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i].ToString();
+                _panel.FindChild( "label_price" ).GetComponent<UILabel>().text = SHOP_PRODUCT.PRODUCT_PRICE_GOLD[i];
             }
         }
 
@@ -49,7 +49,7 @@ public class FrameModalShop : FrameBase {
 	public override void OnEnter ()
 	{
 		base.OnEnter ();
-        transform.localScale = Vector3.one * (((float)Screen.width / (float)Screen.height) - (4f / 3f) + 1f) * 0.68f;
+        transform.localScale = Vector3.one * (((float)Screen.width / Screen.height) - (4f / 3f) + 1f) * 0.68f;
 		closeCallback	= null;
         onTap( 0 );
         updateGoldText();

@@ -174,9 +174,7 @@ public class MgrAdmob : MonoBehaviour
     #region Request AD
     void requestBanner()
     {
-        string AD_UNIT_ID = string.Empty;
-
-        AD_UNIT_ID = ADMOB.ANDROID_BANNER;
+        string AD_UNIT_ID = ADMOB.ANDROID_BANNER;
 
         bannerTopView = new BannerView(AD_UNIT_ID, AdSize.Banner, AdPosition.TopLeft);
         AdRequest request = new AdRequest.Builder().Build();
@@ -187,9 +185,7 @@ public class MgrAdmob : MonoBehaviour
 
     void requestBannerPopup()
     {
-        string AD_UNIT_ID = string.Empty;
-
-        AD_UNIT_ID = ADMOB.ANDROID_MIDDLE;
+        string AD_UNIT_ID = ADMOB.ANDROID_MIDDLE;
 
         AdSize adsize = new AdSize(AdSize.MediumRectangle.Width, 320);
 
@@ -212,9 +208,7 @@ public class MgrAdmob : MonoBehaviour
 
     void requestInterstitial()
     {
-        string AD_UNIT_ID = string.Empty;
-        
-        AD_UNIT_ID = ADMOB.ANDROID_FRONT;
+        string AD_UNIT_ID = ADMOB.ANDROID_FRONT;
 
         if (interstitialView != null && isCloseInterstitial)
         {
